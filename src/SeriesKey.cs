@@ -15,10 +15,10 @@ public sealed class SeriesKey : IEquatable<SeriesKey>
         ArgumentNullException.ThrowIfNull(labels);
 
         MetricName = metricName.Trim();
-        // Labels are sorted by the raw key but stored under the trimmed key. Two keys that trim to
-        // the same text make ToDictionary throw.
+        // Labels are sorted and stored under the trimmed key. Two keys that trim to the same text
+        // make ToDictionary throw.
         Labels = labels
-            .OrderBy(kv => kv.Key, StringComparer.Ordinal)
+            .OrderBy(kv => kv.Key.Trim(), StringComparer.Ordinal)
             .ToDictionary(
                 kv => kv.Key.Trim(),
                 kv => kv.Value ?? string.Empty,
