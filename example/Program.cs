@@ -17,7 +17,8 @@ var second = new SeriesKey("cpu", new Dictionary<string, string> { ["region"] = 
 Console.WriteLine($"{first} {second} equal: {first.Equals(second)}");
 
 var traceTable = new TraceTableId(42);
-Console.WriteLine($"trace table {traceTable} -> event table {traceTable.AsEventTableId()} -> trace table {TraceTableId.FromEventTableId(traceTable.AsEventTableId())}");
+var eventTable = traceTable.AsEventTableId();
+Console.WriteLine($"trace table {traceTable} -> event table {eventTable} -> trace table {TraceTableId.FromEventTableId(eventTable)}");
 
 try
 {
