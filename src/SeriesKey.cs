@@ -24,14 +24,18 @@ public sealed class SeriesKey : IEquatable<SeriesKey>
                 kv => kv.Value ?? string.Empty,
                 StringComparer.Ordinal);
 
-        // The canonical form is the metric name followed by "|key=value" for each label. For
-        // example, cpu with host=a gives "cpu|host=a".
+        // The canonical form is the metric name followed by "|key=value" for each label, with any
+        // '\', '|' or '=' inside a part escaped by a backslash, so distinct label sets never give the
+        // same text. For example, cpu with host=a gives "cpu|host=a".
         var sb = new StringBuilder(MetricName.Length + 32);
-        sb.Append(MetricName);
+        sb.Append(Escape(MetricName));
         foreach (var (k, v) in Labels)
-            sb.Append('|').Append(k).Append('=').Append(v);
+            sb.Append('|').Append(Escape(k)).Append('=').Append(Escape(v));
         _canonical = sb.ToString();
     }
+
+    private static string Escape(string part)
+        => part.Replace("\\", "\\\\").Replace("|", "\\|").Replace("=", "\\=");
 
     public string MetricName { get; }
 

@@ -11,6 +11,7 @@ public sealed class SeriesKeyTests
         Assert.Equal("cpu|host=a|region=b", a.ToString());
         Assert.Equal(a, b);
         Assert.Equal(a.GetHashCode(), b.GetHashCode());
+        Assert.NotEqual(a, new SeriesKey("cpu", new Dictionary<string, string> { ["host"] = "a|region=b" }));
     }
 
     [Fact]
